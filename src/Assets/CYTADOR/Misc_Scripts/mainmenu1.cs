@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof(AudioSource))]
+public class mainmenu1 : MonoBehaviour
+{
+	public AudioClip soundhover;
+	public AudioClip beep;
+	
+	public virtual void OnMouseEnter () {
+		renderer.material.color = Color.red;//Change color on hover
+		audio.PlayOneShot ( soundhover );//Play Sound effect on hover
+	}
+
+	public virtual void OnMouseExit () {
+		renderer.material.color = Color.white;//Change back color when hovering is over
+	}
+
+	public virtual IEnumerator OnMouseUp () {
+		audio.PlayOneShot ( beep );//Play Sound effect on click
+		yield return new WaitForSeconds ( 0.35f );//wait a moment
+		Application.LoadLevel("scenelevelmainmenu");
+	}
+
+	public virtual void Main () {
+	
+	}
+}

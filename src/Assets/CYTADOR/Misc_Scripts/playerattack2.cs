@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class playerattack2 : MonoBehaviour
+{
+	public Transform arm;
+	public virtual void Update () {
+        if (Input.GetMouseButtonDown(0))
+        {															// play the animation when we click the left mouse button
+            arm.animation.Play("hit");
+        }
+    }
+
+	public virtual void Main () {
+	
+	}
+}

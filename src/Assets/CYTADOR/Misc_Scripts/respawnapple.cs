@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class respawnapple : MonoBehaviour
+{
+
+	public virtual void Main () {
+	
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+public class score : MonoBehaviour
+{
+	static public float au;
+	public float offsetY = 40;
+	public float sizeX = 100;
+	public float sizeY = 40;
+
+	static score () {
+		global::score.au = 0;
+	}
+
+	public virtual void Start () {
+		global::score.au = 0;
+	}
+
+	public virtual void OnGUI () {
+		GUI.Box(new Rect(Screen.width/2,offsetY,sizeX,sizeY), "Score:" + au);
+	}
+
+	public virtual void Main () {
+	
+	}
+}
