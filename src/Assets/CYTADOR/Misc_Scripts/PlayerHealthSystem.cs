@@ -19,6 +19,8 @@ public class PlayerHealthSystem : MonoBehaviour
 		}
 
 		if (Health <= 0) {	
+			score = (int)System.Math.Round(global::score.au * 10);			// the game's score in whole points, one for each 0.1
+			PlayerPrefs.SetInt("score", score);
 			Application.ExternalCall("kongregate.stats.submit", "NameOfStatistic", score);																	// someone is dead
 			Application.LoadLevel("retrymenu");
 			Health=100;																// you're dead, you get health back to start a new game

@@ -12,7 +12,6 @@ public class applescore : MonoBehaviour
 			audio.PlayOneShot(blip);
 			yield return new WaitForSeconds(1);
 			Destroy(gameObject);
-			OnDestroy();
 		}
 	}
 

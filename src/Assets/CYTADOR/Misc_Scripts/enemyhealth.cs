@@ -17,7 +17,6 @@ public class enemyhealth : MonoBehaviour
 		if (enemyLife < 0) { // the enemy is out of health
 			Dog.animation.Play("dead");
 			Destroy(gameObject, 0.5f);	// delete the enemy game object
-			OnDestroy();
 		}
 	}
 

@@ -10,10 +10,10 @@ public class soundcontroller : MonoBehaviour
 	private AnimationClip attackAnim;
 
 	public virtual void AudioController () {
-		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { UnityRuntimeServices.GetProperty(walkAnim, "walk") }, typeof(MonoBehaviour)))){
+		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { "walk" }, typeof(MonoBehaviour)))){
 			walksound.Play();
 		}
-		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { UnityRuntimeServices.GetProperty(attackAnim, "attack") }, typeof(MonoBehaviour)))) {
+		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { "attack" }, typeof(MonoBehaviour)))) {
 			attacksound.Play();
 		}
 	}

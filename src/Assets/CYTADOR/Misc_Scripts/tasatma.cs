@@ -30,7 +30,7 @@ public class tasatma : MonoBehaviour
 		
 	}
 
-	public virtual void Main () {
+	public virtual void OnGUI () {
 		GUI.Label(new Rect(30,30,140,140), "" + stone + "", stonebar);
 	
 	}
