@@ -23,6 +23,10 @@ public class GameTests
 
 	static T Get<T> (GameObject thing) where T : Component => (T)thing.GetComponent(typeof(T));
 
+	static string Frame () => Host.Frame(0.1f);
+
+	static bool Plays (GameObject thing, string animation) => thing.transform.animation.IsPlaying(animation);
+
 	static string Frames (int count, float deltaTime = 0.1f) {	// gives the level loaded, if any
 		string level = null;
 		for (int i = 0; i < count; i++) level = Host.Frame(deltaTime) ?? level;
@@ -43,7 +47,7 @@ public class GameTests
 		GameObject api = new GameObject("KongregateAPI");
 		KongregateAPI kongregate = api.AddComponent<KongregateAPI>();
 		Application.LoadLevel("level1dogsandapples");
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Contains("kongregateUnitySupport.initAPI('KongregateAPI', 'OnKongregateAPILoaded');", Host.page.Single());
 		api.SendMessage("OnKongregateAPILoaded", "42|Ada|token");
 		Assert.Equal((true, 42, "Ada", "token", true), (kongregate.isKongregate, kongregate.userId, KongregateAPI.username, kongregate.gameAuthToken, Host.scene.Contains(api)));
@@ -53,16 +57,16 @@ public class GameTests
 	public void PlayerPicksUpAppleAndArmorWithHealthUpToHundred () {
 		PlayerHealthSystem.stone = tasatma.stone = PlayerHealthSystem.score = 5;
 		GameObject player = Thing("Player", typeof(PlayerHealthSystem), typeof(tasatma));
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Equal((20, 20, 0), (PlayerHealthSystem.stone, tasatma.stone, PlayerHealthSystem.score));
 		PlayerHealthSystem.Health = 50;
 		player.SendMessage("OnTriggerEnter", Get<Collider>(Thing("apple")));
 		player.SendMessage("OnTriggerEnter", Get<Collider>(Thing("armor")));
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Equal((51, 30, 30), (PlayerHealthSystem.Health, PlayerHealthSystem.stone, tasatma.stone));
 		Assert.Equal(new[] { "51", "30" }, Host.texts);
 		PlayerHealthSystem.Health = 101;
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Equal(100, PlayerHealthSystem.Health);
 	}
 
@@ -71,7 +75,7 @@ public class GameTests
 		score.au = 3;
 		GameObject player = Thing("Player", typeof(PlayerHealthSystem), typeof(score)), apple = Thing("apple", typeof(applescore)), dog = Thing("Dog", typeof(enemyhealth));
 		Get<enemyhealth>(dog).Dog = dog.transform;
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Equal("Score:0", Host.texts[1]);
 		apple.SendMessage("OnTriggerEnter", Get<Collider>(dog));
 		apple.SendMessage("OnTriggerEnter", Get<Collider>(player));
@@ -81,11 +85,11 @@ public class GameTests
 		Frames(10);
 		Assert.Equal((false, false, 0.2f), (Host.scene.Contains(apple), Host.scene.Contains(dog), score.au));
 		PlayerHealthSystem.Health = -5;
-		Assert.Equal("retrymenu", Host.Frame(0.1f));
+		Assert.Equal("retrymenu", Frame());
 		Assert.Equal(("kongregate.stats.submit(NameOfStatistic, 2)", 100), (Host.page.Single(), PlayerHealthSystem.Health));
 		TextMesh text = new GameObject("text").AddComponent<TextMesh>();
 		new GameObject("board").AddComponent<scoreretry>().bScore = text;
-		Host.Frame(0.1f);
+		Frame();
 		Assert.Equal("Score:2", text.text);
 	}
 
@@ -97,7 +101,7 @@ public class GameTests
 		stone.AddComponent<tasdeadbytimer>().theBulletLife = 2;
 		Get<tasatma>(hand).theBullet = stone.AddComponent<Rigidbody>();
 		Host.buttons.Add(1);
-		Host.Frame(0.1f);
+		Frame();
 		GameObject thrown = Host.scene.Single(g => g.name == "stone(Clone)");
 		Assert.Equal(("19", 1, 2f, 3f), (Host.texts.Single(), Get<AudioSource>(hand).oneShots.Count, thrown.transform.position.y, thrown.transform.position.z));
 		Assert.Equal(50, Get<Rigidbody>(thrown).velocity.x, 3);
@@ -115,11 +119,11 @@ public class GameTests
 		GameObject player = Thing("Player", typeof(playerattack), typeof(playerattack2)), arm = Thing("arm"), otherArm = Thing("arm");
 		Get<playerattack>(player).arm = arm.transform;
 		Get<playerattack2>(player).arm = otherArm.transform;
-		Host.Frame(0.1f);
-		Assert.False(arm.transform.animation.IsPlaying("hit"));
+		Frame();
+		Assert.False(Plays(arm, "hit"));
 		Host.buttons.Add(0);
-		Host.Frame(0.1f);
-		Assert.True(arm.transform.animation.IsPlaying("hit") && otherArm.transform.animation.IsPlaying("hit"));
+		Frame();
+		Assert.True(Plays(arm, "hit") && Plays(otherArm, "hit"));
 	}
 
 	static GameObject Dog (GameObject target, params Type[] scripts) {
@@ -136,7 +140,7 @@ public class GameTests
 		Get<enemyAIdog>(dog).stopspeed = 1;
 		Host.Frame(1);
 		Assert.Equal((90, 3, 5), (Math.Round(dog.transform.localEulerAngles.y), Math.Round(dog.transform.position.x, 3), dog.transform.position.y));
-		Assert.True(dog.transform.animation.IsPlaying("walk"));
+		Assert.True(Plays(dog, "walk"));
 		player.transform.position = new Vector3(3, 5, 20);
 		Host.Frame(1);
 		Assert.Equal(4, dog.transform.position.x, 3);
@@ -149,9 +153,9 @@ public class GameTests
 		ai.havlamasound = new AudioClip();
 		AudioSource sound = Get<AudioSource>(dog);
 		dog.SendMessage("OnTriggerEnter", Get<Collider>(Thing("duvar")));
-		Assert.True(dog.transform.animation.IsPlaying("havlama") && sound.isPlaying && sound.loop && sound.clip == ai.havlamasound);
+		Assert.True(Plays(dog, "havlama") && sound.isPlaying && sound.loop && sound.clip == ai.havlamasound);
 		dog.SendMessage("OnTriggerEnter", Get<Collider>(player));
-		Assert.True(dog.transform.animation.IsPlaying("attack") && sound.clip == ai.attacksound && PlayerHealthSystem.Health == 98);
+		Assert.True(Plays(dog, "attack") && sound.clip == ai.attacksound && PlayerHealthSystem.Health == 98);
 		dog.SendMessage("OnTriggerExit", Get<Collider>(player));
 		Assert.False(sound.isPlaying);
 	}
@@ -177,8 +181,8 @@ public class GameTests
 		Get<enemyAI2>(enemy).LookAtTarget = player.transform;
 		foreach ((float z, string animation, float at) in new[] { (10f, "walk2", 0f), (2f, "walk2", 0.3f), (0.3f, "attack", 0.3f) }) {
 			player.transform.position = new Vector3(z < 1 ? 0.5f : 0, 0, z);
-			Host.Frame(0.1f);
-			Assert.True(enemy.transform.animation.IsPlaying(animation));
+			Frame();
+			Assert.True(Plays(enemy, animation));
 			Assert.Equal(at, enemy.transform.position.z, 3);
 		}
 		Assert.Equal(90, enemy.transform.localEulerAngles.y, 3);
@@ -190,12 +194,12 @@ public class GameTests
 			GameObject dog = Thing("Dog", typeof(enemyhealth));
 			Get<enemyhealth>(dog).Dog = dog.transform;
 			for (int i = 0; i < hits; i++) {
-				Assert.False(dog.transform.animation.IsPlaying("dead"));
+				Assert.False(Plays(dog, "dead"));
 				dog.SendMessage("OnCollisionEnter", new Collision { gameObject = Thing(weapon) });
-				Assert.True(dog.transform.animation.IsPlaying("damage"));
-				Host.Frame(0.1f);
+				Assert.True(Plays(dog, "damage"));
+				Frame();
 			}
-			Assert.True(dog.transform.animation.IsPlaying("dead") && Get<AudioSource>(dog).oneShots.Count == hits);
+			Assert.True(Plays(dog, "dead") && Get<AudioSource>(dog).oneShots.Count == hits);
 			Frames(3);
 			Assert.Contains(dog, Host.scene);
 			Frames(3);
@@ -222,9 +226,9 @@ public class GameTests
 	public void DeathZoneTakesOnlyThePlayerToTheRetryMenu () {
 		GameObject zone = Thing("zone", typeof(destroyingtrigger));
 		zone.SendMessage("OnTriggerEnter", Get<Collider>(Thing("Dog")));
-		Assert.Null(Host.Frame(0.1f));
+		Assert.Null(Frame());
 		zone.SendMessage("OnTriggerEnter", Get<Collider>(Thing("Player")));
-		Assert.Equal("retrymenu", Host.Frame(0.1f));
+		Assert.Equal("retrymenu", Frame());
 	}
 
 	[Fact]
@@ -240,7 +244,7 @@ public class GameTests
 			button.SendMessage("OnMouseExit");
 			button.SendMessage("OnMouseUp");
 			Assert.Equal((Color.white, 2), (button.transform.renderer.material.color, Get<AudioSource>(button).oneShots.Count));
-			Assert.Null(Host.Frame(0.1f));
+			Assert.Null(Frame());
 			Assert.Equal((level, level == null), (Frames(5), Host.quit));
 		}
 	}
@@ -264,7 +268,7 @@ public class GameTests
 		Assert.Equal(Color.green, start.transform.renderer.material.color);
 		start.SendMessage("OnMouseExit");
 		start.SendMessage("OnMouseDown");
-		Assert.Equal((Color.white, "level1dogsandapples"), (start.transform.renderer.material.color, Host.Frame(0.1f)));
+		Assert.Equal((Color.white, "level1dogsandapples"), (start.transform.renderer.material.color, Frame()));
 	}
 
 	[Fact]
@@ -273,10 +277,10 @@ public class GameTests
 			Host.Reset();
 			new GameObject("menu").AddComponent(type);
 			Host.click = new Vector3(50, 150, 0);
-			Assert.Null(Host.Frame(0.1f));
+			Assert.Null(Frame());
 			Assert.True(Host.quit);
 			Host.click = new Vector3(50, 80, 0);
-			Assert.Equal("level1dogsandapples", Host.Frame(0.1f));
+			Assert.Equal("level1dogsandapples", Frame());
 		}
 	}
 
@@ -284,7 +288,7 @@ public class GameTests
 	public void RTogglesTheCursor () {
 		Thing("Player", typeof(screenshowcursor));
 		foreach (bool shown in new[] { false, true, false }) {
-			Host.Frame(0.1f);
+			Frame();
 			Assert.Equal((shown, !shown), (Screen.showCursor, Screen.lockCursor));
 			Host.keys.Add(KeyCode.R);
 		}
@@ -293,7 +297,7 @@ public class GameTests
 	[Fact]
 	public void FootstepsWhileWIsHeld () {
 		GameObject player = Thing("Player", typeof(footstepsound));
-		Host.Frame(0.1f);
+		Frame();
 		Host.held.Add("w");
 		Frames(3);
 		Assert.Equal(3, Get<AudioSource>(player).oneShots.Count);
@@ -321,6 +325,6 @@ public class GameTests
 		controller.walksound = Get<AudioSource>(Thing("walk"));
 		controller.attacksound = Get<AudioSource>(Thing("attack"));
 		dog.SendMessage("AudioController");
-		Assert.True(controller.walksound.isPlaying && controller.attacksound.isPlaying && dog.transform.animation.IsPlaying("attack"));
+		Assert.True(controller.walksound.isPlaying && controller.attacksound.isPlaying && Plays(dog, "attack"));
 	}
 }
