@@ -83,11 +83,9 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
-		public Animation animation => (Animation)GetComponent(typeof(Animation));
-		public AudioSource audio => (AudioSource)GetComponent(typeof(AudioSource));
-		public Renderer renderer => (Renderer)GetComponent(typeof(Renderer));
-
-		public Component GetComponent (Type type) => gameObject.GetComponent(type);
+		public Animation animation => (Animation)gameObject.GetComponent(typeof(Animation));
+		public AudioSource audio => (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+		public Renderer renderer => (Renderer)gameObject.GetComponent(typeof(Renderer));
 	}
 
 	public class MonoBehaviour : Component

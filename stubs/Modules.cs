@@ -17,7 +17,6 @@ namespace UnityEngine
 
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 operator * (Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
-		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static float Distance (Vector3 a, Vector3 b) => (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 	}
 
@@ -56,7 +55,8 @@ namespace UnityEngine
 		}
 
 		public void Translate (Vector3 translation, Space relativeTo = Space.Self) {
-			position = position + (relativeTo == Space.World ? translation : TransformDirection(translation));
+			Vector3 d = relativeTo == Space.World ? translation : TransformDirection(translation);
+			position = new Vector3(position.x + d.x, position.y + d.y, position.z + d.z);
 		}
 
 		public Vector3 TransformDirection (Vector3 v) {
