@@ -297,10 +297,13 @@ public class GameTests
 	[Fact]
 	public void FootstepsWhileWIsHeld () {
 		GameObject player = Thing("Player", typeof(footstepsound));
+		AudioClip step = Get<footstepsound>(player).FootstepSound = new AudioClip();
+		AudioSource feet = Get<AudioSource>(player);
 		Frame();
+		Assert.False(feet.isPlaying);
 		Host.held.Add("w");
-		Frames(3);
-		Assert.Equal(3, Get<AudioSource>(player).oneShots.Count);
+		Frames(3);	// one footstep at a time, not one more each frame
+		Assert.True(feet.clip == step && feet.isPlaying && feet.oneShots.Count == 0);
 	}
 
 	[Fact]

@@ -7,8 +7,9 @@ public class footstepsound : MonoBehaviour
 	
 	public virtual void Update () {
 	
-	if (Input.GetKey("w")) {
-	audio.PlayOneShot(FootstepSound);}
+	if (Input.GetKey("w") && !audio.isPlaying) {
+	audio.clip = FootstepSound;
+	audio.Play();}
 	}
 
 	public virtual void Main () {
