@@ -1,6 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 public class soundcontroller : MonoBehaviour
 {
@@ -10,10 +8,10 @@ public class soundcontroller : MonoBehaviour
 	private AnimationClip attackAnim;
 
 	public virtual void AudioController () {
-		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { "walk" }, typeof(MonoBehaviour)))){
+		if(animation.Play("walk")){
 			walksound.Play();
 		}
-		if(RuntimeServices.ToBool(UnityRuntimeServices.Invoke(animation, "Play", new object[] { "attack" }, typeof(MonoBehaviour)))) {
+		if(animation.Play("attack")) {
 			attacksound.Play();
 		}
 	}
