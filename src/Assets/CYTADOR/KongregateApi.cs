@@ -10,7 +10,7 @@ public class KongregateAPI : MonoBehaviour
 	public virtual void OnKongregateAPILoaded (string userInfoString) {
 		isKongregate = true;
 		Debug.Log("ON KONG");
-		string[] userInfoParams = userInfoString.Split("|"[0]);
+		string[] userInfoParams = userInfoString.Split('|');
 		userId = UnityBuiltins.parseInt(userInfoParams[0]);
 		username = userInfoParams[1];
 		gameAuthToken = userInfoParams[2];
