@@ -13,7 +13,7 @@ public class DogReSpawn : MonoBehaviour
 	public virtual IEnumerator Spawnn () {
         int i = 0; while (i < amountEnemies) {			// repeat the spawning code
 		yield return new WaitForSeconds(30);				// wait thirty seconds
-		GameObject instance = (GameObject) Instantiate(thePrefab, transform.position, transform.rotation);	// instantiate the prefab at this position and rotation
+		Instantiate(thePrefab, transform.position, transform.rotation);	// instantiate the prefab at this position and rotation
 		i++;
         }
 	}

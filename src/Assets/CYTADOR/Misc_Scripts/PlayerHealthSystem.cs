@@ -9,7 +9,7 @@ public class PlayerHealthSystem : MonoBehaviour
 	public virtual void Start () {
 		stone = 20;
 		score = 0;
-		GameObject theTasSpawnPoint = GameObject.FindWithTag("tasspawnpoint");	// find the tas spawn point object
+		GameObject.FindWithTag("tasspawnpoint");	// find the tas spawn point object
 	}
 
 	public virtual void Update () {
@@ -38,7 +38,7 @@ public class PlayerHealthSystem : MonoBehaviour
 	}
 
 	public virtual void OnTriggerEnter (Collider col) {			//all the collectables the player can pick up (you can add more items)
-		GameObject theTasSpawnPoint = GameObject.FindWithTag("tasspawnpoint");	// find the tas spawn point object
+		GameObject.FindWithTag("tasspawnpoint");	// find the tas spawn point object
 		if (col.tag == "armor") {	// check if the player picked up ammo
 			tasatma.stone +=10;		// add some ammo
 			PlayerHealthSystem.stone += 10;

@@ -18,7 +18,7 @@ public class enemyAIdog : MonoBehaviour
 		myVector.y = myTargetVector;
 	    
 	     gameObject.transform.position = myVector;
-		Component script = gameObject.GetComponent("waypointwalk");
+		gameObject.GetComponent("waypointwalk");
 	}
 
 	public virtual void Update () {

@@ -11,14 +11,13 @@ public class screenshowcursor : MonoBehaviour
 	}
 
 	public virtual void Update () {
-		 bool shown = true;
 		 if(Input.GetKeyDown(KeyCode.R) && showingMouse == false)	//show mouse if out of the window
 		{
             showingMouse = true;
             Screen.showCursor = true;
             Screen.lockCursor = false;
 		}
-		 else if(Input.GetKeyDown(KeyCode.R) && showingMouse == shown)	//show mouse key has been pressed and we ARE showing the mouse
+		 else if(Input.GetKeyDown(KeyCode.R) && showingMouse == true)	//show mouse key has been pressed and we ARE showing the mouse
     {
         showingMouse = false;
         Screen.showCursor = false;
