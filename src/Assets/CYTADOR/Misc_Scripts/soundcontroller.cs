@@ -4,8 +4,6 @@ public class soundcontroller : MonoBehaviour
 {
 	public AudioSource walksound;
 	public AudioSource attacksound;
-	private AnimationClip walkAnim;
-	private AnimationClip attackAnim;
 
 	public virtual void AudioController () {
 		if(animation.Play("walk")){
