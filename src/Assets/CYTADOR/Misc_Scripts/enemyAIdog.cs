@@ -13,9 +13,8 @@ public class enemyAIdog : MonoBehaviour
 	public AudioClip havlamasound;
 
 	public virtual void Start () {
-		float myTargetVector = target.transform.position.y;
 		Vector3 myVector = gameObject.transform.position;
-		myVector.y = myTargetVector;
+		myVector.y = target.transform.position.y;
 	    
 	     gameObject.transform.position = myVector;
 		gameObject.GetComponent("waypointwalk");
