@@ -12,7 +12,7 @@ public class GameTests
 		Host.Reset();
 		PlayerHealthSystem.Health = 100;
 		PlayerHealthSystem.stone = tasatma.stone = 20;
-		score.au = PlayerHealthSystem.score = 0;
+		score.total = PlayerHealthSystem.score = 0;
 	}
 
 	static GameObject Thing (string tag, params Type[] scripts) {	// with a collider, a sound source, an animation and a renderer
@@ -72,7 +72,7 @@ public class GameTests
 
 	[Fact]
 	public void ScoreCountsEachAppleAndDogOnceAndReachesKongregateAndTheRetryMenu () {
-		score.au = 3;
+		score.total = 3;
 		GameObject player = Thing("Player", typeof(PlayerHealthSystem), typeof(score)), apple = Thing("apple", typeof(applescore)), dog = Thing("Dog", typeof(enemyhealth));
 		Get<enemyhealth>(dog).Dog = dog.transform;
 		Frame();
@@ -83,7 +83,7 @@ public class GameTests
 		Assert.True(Host.scene.Contains(apple) && Get<AudioSource>(apple).oneShots.Count == 1);
 		Get<enemyhealth>(dog).enemyLife = -1;
 		Frames(10);
-		Assert.Equal((false, false, 0.2f), (Host.scene.Contains(apple), Host.scene.Contains(dog), score.au));
+		Assert.Equal((false, false, 0.2f), (Host.scene.Contains(apple), Host.scene.Contains(dog), score.total));
 		PlayerHealthSystem.Health = -5;
 		Assert.Equal("retrymenu", Frame());
 		Assert.Equal(("kongregate.stats.submit(NameOfStatistic, 2)", 100), (Host.page.Single(), PlayerHealthSystem.Health));

@@ -19,7 +19,7 @@ public class PlayerHealthSystem : MonoBehaviour
 		}
 
 		if (Health <= 0) {	
-			score = (int)System.Math.Round(global::score.au * 10);			// the game's score in whole points, one for each 0.1
+			score = (int)System.Math.Round(global::score.total * 10);			// the game's score in whole points, one for each 0.1
 			PlayerPrefs.SetInt("score", score);
 			Application.ExternalCall("kongregate.stats.submit", "NameOfStatistic", score);																	// someone is dead
 			Application.LoadLevel("retrymenu");

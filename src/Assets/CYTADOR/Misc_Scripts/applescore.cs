@@ -16,7 +16,7 @@ public class applescore : MonoBehaviour
 	}
 
 	public virtual void OnDestroy () {
-		score.au += 0.1f;
+		score.total += 0.1f;
 	}
 
 	public virtual void Main () {

@@ -37,7 +37,7 @@ public class enemyhealth : MonoBehaviour
 	}
 
 	public virtual void OnDestroy () {
-		score.au += 0.1f;
+		score.total += 0.1f;
 	}
 
 	public virtual void Main () {

@@ -3,21 +3,21 @@ using UnityScript.Lang;
 
 public class score : MonoBehaviour
 {
-	static public float au;
+	static public float total;
 	public float offsetY = 40;
 	public float sizeX = 100;
 	public float sizeY = 40;
 
 	static score () {
-		global::score.au = 0;
+		global::score.total = 0;
 	}
 
 	public virtual void Start () {
-		global::score.au = 0;
+		global::score.total = 0;
 	}
 
 	public virtual void OnGUI () {
-		GUI.Box(new Rect(Screen.width/2,offsetY,sizeX,sizeY), "Score:" + au);
+		GUI.Box(new Rect(Screen.width/2,offsetY,sizeX,sizeY), "Score:" + total);
 	}
 
 	public virtual void Main () {
