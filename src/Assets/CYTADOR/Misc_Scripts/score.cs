@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 public class score : MonoBehaviour
 {
@@ -8,12 +7,8 @@ public class score : MonoBehaviour
 	public float sizeX = 100;
 	public float sizeY = 40;
 
-	static score () {
-		global::score.total = 0;
-	}
-
 	public virtual void Start () {
-		global::score.total = 0;
+		total = 0;
 	}
 
 	public virtual void OnGUI () {
